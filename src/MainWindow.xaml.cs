@@ -37,16 +37,16 @@ namespace AlarmLauncher
         }
         private void T_Tick(object sender, EventArgs e)
         {
-            DateTime n = DateTime.Now;
+            DateTime now = DateTime.Now;
             foreach (var item in ActiveAlarms)
             {
-                if (item.date.Hour == n.Hour && item.date.Minute == n.Minute)
+                if (item.date.Hour == now.Hour && item.date.Minute == now.Minute)
                 {
-                    var w = new Window
+                    var window = new Window
                     {
                         Content = item.title + " Alarm is Launched."
                     };
-                    w.Show();
+                    window.Show();
                     item.state = reminderstate.Done;
                     new Reminders().SaveReminders();
                     if (item.action.Length > 0)
@@ -67,9 +67,9 @@ namespace AlarmLauncher
                 yield return $"Alarm {item.id} - {item.title} : {item.date.ToString()} [{item.note}]";
                 if (item.date > DateTime.Now)
                 {
-                    var s = item.date.ToString("HH 'hrs' mm 'mins' ss 'secs'");
-                    var v = item.date - DateTime.Now;
-                    yield return $"Reach : {s} is {(int)v.TotalHours}:{v.Minutes}:{v.Seconds}";
+                    var reachTime = item.date.ToString("HH 'hrs' mm 'mins' ss 'secs'");
+                    var timeLeft = item.date - DateTime.Now;
+                    yield return $"Reach : {reachTime} is {(int)timeLeft.TotalHours}:{timeLeft.Minutes}:{timeLeft.Seconds}";
                 }
                 else
                 {
