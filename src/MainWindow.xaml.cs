@@ -64,7 +64,7 @@ namespace AlarmLauncher
             yield return $"{ActiveAlarms.Count()} Alarm is Availible.";
             foreach (var item in ActiveAlarms)
             {
-                yield return $"Alarm {item.id} - {item.title} : {item.date.ToString()} [{item.note}]";
+                yield return $"Alarm {item.id} - {item.title} : {item.date} [{item.note}]";
                 if (item.date > DateTime.Now)
                 {
                     var reachTime = item.date.ToString("HH 'hrs' mm 'mins' ss 'secs'");
@@ -73,7 +73,7 @@ namespace AlarmLauncher
                 }
                 else
                 {
-                    yield return $"Reach : " + item.date.ToString("HH 'hrs' mm 'mins' ss 'secs'") + " is Passed";
+                    yield return "Reach : " + item.date.ToString("HH 'hrs' mm 'mins' ss 'secs'") + " is Passed";
                 }
             }
         }
